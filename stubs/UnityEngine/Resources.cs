@@ -29,25 +29,17 @@ namespace UnityEngine
 	{
 	}
 
+	// The stand-in draws no pixels, so a texture holds none.
 	public class Texture2D : Texture
 	{
-		readonly int width, height;
-		readonly Color[] pixels;
-
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
-			pixels = new Color[width * height];
 		}
 
-		// Coordinates outside the texture repeat it.
 		public void SetPixel(int x, int y, Color color)
 		{
-			pixels[y % height * width + x % width] = color;
 		}
 
-		// Uploads the pixels to the graphics card in the engine; nothing to do here.
 		public void Apply()
 		{
 		}
