@@ -26,7 +26,7 @@ public class HotSpotIntegration : MonoBehaviour {
 	}
 	/// <summary>
 	/// intAlpGoa 1 starts at 0 and rises; 0 starts at 1 and falls. Either way the value covers 0..1
-	/// in floDur seconds and stops once it leaves that range.
+	/// in floDur seconds and ends on its goal, 1 or 0.
 	/// </summary>
 	public IEnumerator corfunAlp(GameObject gamobjGamObj, float floWai, float floDur, int intAlpGoa)
 	{
@@ -40,6 +40,7 @@ public class HotSpotIntegration : MonoBehaviour {
 			floAlp += Time.deltaTime / floDur * intAlpGoa;
 			yield return true;
 		}
+		gamobjGamObj.GetComponent<Renderer>().material.SetFloat("_Cutoff", Mathf.Clamp01(floAlp));
 		mIsFading = false;
 	}
 	public bool IsFading()
@@ -52,6 +53,7 @@ public class HotSpotIntegration : MonoBehaviour {
 		if(mCurrentFadeMode == FadeMode.FadeModeIn)
 			return;
 		mCurrentFadeMode = FadeMode.FadeModeIn;
+		StopAllCoroutines();
 		StartCoroutine(corfunAlp(gamobjBac,0f,2F,1));
 	}
 	public void FadeOut(GameObject gamobjBac)
@@ -59,6 +61,7 @@ public class HotSpotIntegration : MonoBehaviour {
 		if(mCurrentFadeMode == FadeMode.FadeModeOut)
 			return;
 		mCurrentFadeMode = FadeMode.FadeModeOut;
+		StopAllCoroutines();
 		StartCoroutine(corfunAlp(gamobjBac,0f,2F,0));
 	}
 	// Update is called once per frame

@@ -503,7 +503,7 @@ public class IntegrationWindows : MonoBehaviour {
 			imageRatio = 1.0f;
 			GUI.DrawTexture(new Rect(imageHOffset+5,imageVOffset+10,halfWidth-textHOffset-btnVOffset, halfWidth*imageRatio), mCurrentTexture);
 		}
-		// Below 10 characters the title keeps 45 pt. Below 14 it uses 30 pt, and below 30 it uses
+		// Below 10 characters the title keeps 45 pt. Below 14 it uses 30 pt, and from 14 on it uses
 		// 25 pt.
 		int fontSize = 45;
 		int titleLength = mCurrentInfo.title.Length;
@@ -514,7 +514,7 @@ public class IntegrationWindows : MonoBehaviour {
 		{
 			fontSize = 30;
 		}
-		else if( titleLength < 30 )
+		else
 		{
 			fontSize = 25;
 		}
@@ -643,6 +643,7 @@ public class IntegrationWindows : MonoBehaviour {
 		// and no image is drawn.
 		mCurrentTexture = ((Texture)Resources.Load("IntegrationsPics/"+string.Format("{0}", IntegrationID), typeof(Texture)));
 		Debug.Log("GETTING : inte"+string.Format("{0}", IntegrationID));
+		StopAllCoroutines();
 		StartCoroutine(corfunAlp(0f, 1f, 1));
 	}
 	public IEnumerator corfunAlp(float floWai, float floDur, int intAlpGoa)//coroutine défini un fondu du niveau de transparence. 0≤floWai, floDur≤∞, 0≤intAlpGoa≤1
@@ -655,6 +656,7 @@ public class IntegrationWindows : MonoBehaviour {
 			floAlp += Time.deltaTime / floDur * intAlpGoa;
 			yield return true;
 		}
+		color.a = Mathf.Clamp01(floAlp);
 	}
 
 }

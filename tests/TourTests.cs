@@ -139,8 +139,7 @@ public class TourTests
 	[Theory]
 	[InlineData(113, 45)] // under 10 characters
 	[InlineData(120, 30)] // under 14
-	[InlineData(121, 25)] // under 30
-	[InlineData(150, 45)] // 30 or more
+	[InlineData(150, 25)] // 14 or more
 	public void PopUpTitleSizeFollowsItsLength(int id, int fontSize)
 	{
 		IntegrationWindows windows = Start();
@@ -238,5 +237,10 @@ public class TourTests
 		Wait(1.1f);
 		Assert.Equal(0f, material.GetFloat("_Cutoff"));
 		Assert.False(marker.IsFading());
+		marker.FadeIn(marker.gameObject);
+		Wait(1);
+		marker.FadeOut(marker.gameObject);
+		Wait(1.5f);
+		Assert.True(marker.IsFading());
 	}
 }

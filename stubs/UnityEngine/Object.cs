@@ -92,7 +92,12 @@ namespace UnityEngine
 	{
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Player.StartCoroutine(routine);
+			Player.StartCoroutine(this, routine);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Player.StopCoroutines(this);
 		}
 	}
 

@@ -12,6 +12,7 @@ namespace UnityEngine
 	{
 		class Routine
 		{
+			public MonoBehaviour owner;
 			public IEnumerator steps;
 			public float wakeAt;
 			public int frame;
@@ -78,11 +79,16 @@ namespace UnityEngine
 			clicked = dragged = false;
 		}
 
-		internal static void StartCoroutine(IEnumerator steps)
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
 		{
-			Routine r = new Routine { steps = steps };
+			Routine r = new Routine { owner = owner, steps = steps };
 			routines.Add(r);
 			Step(r);
+		}
+
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			routines.RemoveAll(r => r.owner == owner);
 		}
 
 		// Runs to the next yield: WaitForSeconds waits game time, any other yield one frame.
@@ -102,6 +108,11 @@ namespace UnityEngine
 			MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
+	}
+
+	public static class Mathf
+	{
+		public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
 	}
 
 	public static class Time
