@@ -134,7 +134,7 @@ namespace UnityEngine
 	{
 		public static bool GetMouseButton(int button)
 		{
-			return button == 0 ? Player.clicked : button == 1 && Player.dragged;
+			return button == 1 && Player.dragged;
 		}
 
 		public static float GetAxis(string axisName)
