@@ -486,20 +486,20 @@ public class IntegrationWindows : MonoBehaviour {
 		
 		int halfWidth = (int)WinWidth/2;
 		
-		bool b = false;
+		bool squareImage = false;
 		
 		// These IDs draw their image square (ratio 1.0). Any other ID is drawn 350 * 1.3111 =
 		// about 459 px tall.
 		if(IntegrationWindowID == 113||IntegrationWindowID == 115||IntegrationWindowID == 116||IntegrationWindowID == 118||IntegrationWindowID == 117)
 		{
-			b = true;
+			squareImage = true;
 		}
 		
 
 	float imageRatio = 1.3111110777777777777788888888888888888888888889f;
 		if (mCurrentTexture != null)
 		{
-			if(b)
+			if(squareImage)
 			imageRatio = 1.0f;
 			GUI.DrawTexture(new Rect(imageHOffset+5,imageVOffset+10,halfWidth-textHOffset-btnVOffset, halfWidth*imageRatio), mCurrentTexture);
 		}
