@@ -188,13 +188,9 @@ public class IntegrationWindows : MonoBehaviour {
 		EnableCamRotation(false);
 		float WinWidth = 800;
 		float WinHeight = 530;
-		float imageHOffset = 10;
-		float imageVOffset = 10;
 		
 		float textHOffset = 10;
 		float textVOffset = 35;
-		
-		float btnVOffset = 10;
 		
 		
 		//background
@@ -228,8 +224,6 @@ public class IntegrationWindows : MonoBehaviour {
 			// 225 * 0.375 = 84.375 px tall.
 			GUI.DrawTexture(new Rect(545,27,225,225*0.375f), mVasaHeader);
 		}
-		
-		int halfWidth = (int)WinWidth/2;
 		
 		// Banner height is 800 / 5.882352941 = 136 px.
 		float imageRatio = 5.882352941f;
@@ -300,13 +294,9 @@ public class IntegrationWindows : MonoBehaviour {
 	{
 		float WinWidth = 800;
 		float WinHeight = 530;
-		float imageHOffset = 10;
-		float imageVOffset = 10;
 		
 		float textHOffset = 10;
 		float textVOffset = 35;
-		
-		float btnVOffset = 10;
 		
 		
 		//background
