@@ -474,7 +474,7 @@ public class IntegrationWindows : MonoBehaviour {
 		style.normal.background = BackGroundTexture;
 		GUI.Box(new Rect(0,0,WinWidth,WinHeight+textVOffset),"",style);
 		
-		int halfWidth = (int)WinWidth/2;
+		int halfWidth = WinWidth/2;
 		
 		bool squareImage = false;
 		
